@@ -1,0 +1,109 @@
+// Stand-in for the Jet OLE DB provider, which is Windows-only: it keeps the data in a SQLite file
+// through Mono.Data.Sqlite, with only the members that Product calls.
+using System.IO;
+using Mono.Data.Sqlite;
+
+namespace System.Data.OleDb
+{
+    class OleDbConnection : IDisposable
+    {
+        private string file;
+        internal SqliteConnection Inner;
+
+        // Only Data Source is used; the file is made from the schema beside it (same name, .sql)
+        // when it does not exist yet.
+        public OleDbConnection(string connectionString)
+        {
+            foreach (string part in connectionString.Split(';'))
+            {
+                if (part.Trim().StartsWith("Data Source=", StringComparison.OrdinalIgnoreCase))
+                {
+                    file = part.Substring(part.IndexOf('=') + 1).Trim().Replace('\\', Path.DirectorySeparatorChar);
+                }
+            }
+            Inner = new SqliteConnection("Data Source=" + file);
+        }
+
+        public void Open()
+        {
+            bool isNew = !File.Exists(file);
+            Inner.Open();
+            if (isNew)
+            {
+                using (SqliteCommand command = new SqliteCommand(File.ReadAllText(Path.ChangeExtension(file, ".sql")), Inner))
+                {
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            Inner.Dispose();
+        }
+    }
+
+    class OleDbCommand
+    {
+        private SqliteCommand inner;
+
+        public OleDbCommand(string sql, OleDbConnection conn)
+        {
+            inner = new SqliteCommand(sql, conn.Inner);
+            Parameters = new OleDbParameterCollection(inner.Parameters);
+        }
+
+        public OleDbParameterCollection Parameters { get; private set; }
+
+        public int ExecuteNonQuery()
+        {
+            return inner.ExecuteNonQuery();
+        }
+
+        public OleDbDataReader ExecuteReader(CommandBehavior behavior)
+        {
+            return new OleDbDataReader(inner.ExecuteReader(behavior));
+        }
+    }
+
+    class OleDbParameterCollection
+    {
+        private SqliteParameterCollection inner;
+
+        public OleDbParameterCollection(SqliteParameterCollection parameters)
+        {
+            inner = parameters;
+        }
+
+        // As in OLE DB, "?" placeholders are bound by position: the name is not used.
+        public void AddWithValue(string name, object value)
+        {
+            inner.Add(new SqliteParameter { Value = value });
+        }
+    }
+
+    class OleDbDataReader
+    {
+        private SqliteDataReader inner;
+
+        public OleDbDataReader(SqliteDataReader reader)
+        {
+            inner = reader;
+        }
+
+        public object this[string name]
+        {
+            get { return inner[name]; }
+        }
+
+        public bool Read()
+        {
+            return inner.Read();
+        }
+
+        public void Close()
+        {
+            inner.Close();
+        }
+    }
+}
