@@ -50,10 +50,13 @@ namespace System.Data.OleDb
         public OleDbCommand(string sql, OleDbConnection conn)
         {
             inner = new SqliteCommand(sql, conn.Inner);
-            Parameters = new OleDbParameterCollection(inner.Parameters);
         }
 
-        public OleDbParameterCollection Parameters { get; private set; }
+        // Like OLE DB, Mono.Data.Sqlite binds "?" placeholders by position, whatever the names.
+        public SqliteParameterCollection Parameters
+        {
+            get { return inner.Parameters; }
+        }
 
         public int ExecuteNonQuery()
         {
@@ -63,22 +66,6 @@ namespace System.Data.OleDb
         public OleDbDataReader ExecuteReader(CommandBehavior behavior)
         {
             return new OleDbDataReader(inner.ExecuteReader(behavior));
-        }
-    }
-
-    class OleDbParameterCollection
-    {
-        private SqliteParameterCollection inner;
-
-        public OleDbParameterCollection(SqliteParameterCollection parameters)
-        {
-            inner = parameters;
-        }
-
-        // As in OLE DB, "?" placeholders are bound by position: the name is not used.
-        public void AddWithValue(string name, object value)
-        {
-            inner.Add(new SqliteParameter { Value = value });
         }
     }
 
