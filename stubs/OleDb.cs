@@ -1,5 +1,6 @@
 // Stand-in for the Jet OLE DB provider, which is Windows-only: it keeps the data in a SQLite file
 // through Mono.Data.Sqlite, with only the members that Product calls.
+using System.Data.Common;
 using System.IO;
 using Mono.Data.Sqlite;
 
@@ -14,13 +15,8 @@ namespace System.Data.OleDb
         // when it does not exist yet.
         public OleDbConnection(string connectionString)
         {
-            foreach (string part in connectionString.Split(';'))
-            {
-                if (part.Trim().StartsWith("Data Source=", StringComparison.OrdinalIgnoreCase))
-                {
-                    file = part.Substring(part.IndexOf('=') + 1).Trim().Replace('\\', Path.DirectorySeparatorChar);
-                }
-            }
+            DbConnectionStringBuilder builder = new DbConnectionStringBuilder { ConnectionString = connectionString };
+            file = ((string)builder["Data Source"]).Replace('\\', Path.DirectorySeparatorChar);
             Inner = new SqliteConnection("Data Source=" + file);
         }
 
