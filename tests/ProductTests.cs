@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -40,6 +41,25 @@ namespace toolGuanJia01
             Assert.Equal(3, changed.C_id);
             Assert.Equal("Tea", product.GetAll()[id - 1].Cname);
             Assert.False(product.Update(id + 1, "Mug", 4.5m, 3));
+        }
+
+        [Fact]
+        public void AddAndUpdateKeepTheFractionOfThePriceUnderACommaCulture()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.True(product.Add("Tea", 12.5m, 2));
+                int id = product.GetAll().Keys.Single();
+                Assert.Equal(12.5m, product.GetAll()[id].Price);
+                Assert.True(product.Update(id, "Mug", 4.25m, 3));
+                Assert.Equal(4.25m, product.GetAll()[id].Price);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
