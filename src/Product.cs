@@ -235,7 +235,7 @@ namespace toolGuanJia01
         /// <returns>Dictionary<int, Product></returns>
         public Dictionary<int, Product> GetAll()
         {
-            Dictionary<int, Product> bb = new Dictionary<int, Product>();
+            Dictionary<int, Product> products = new Dictionary<int, Product>();
             using (OleDbConnection conn = new OleDbConnection(constr))
             {
                 // Rows arrive sorted by c_id; the dictionary below is keyed by id.
@@ -250,7 +250,7 @@ namespace toolGuanJia01
                     // Only these five columns are loaded; the other stock and price properties
                     // stay at zero. Convert.ToInt32 throws on a database null, while
                     // Convert.ToString turns one into an empty string.
-                    Product d = new Product(Convert.ToInt32(dr["id"]),
+                    Product product = new Product(Convert.ToInt32(dr["id"]),
                         Convert.ToString(dr["cname"]),
                         Convert.ToInt32(dr["numberGoGo"]),
                         Convert.ToDecimal(dr["price"]),
@@ -258,11 +258,11 @@ namespace toolGuanJia01
                         );
 
                     // Dictionary.Add throws if two rows carry the same id.
-                    bb.Add(Convert.ToInt32(dr["id"]), d);
+                    products.Add(Convert.ToInt32(dr["id"]), product);
                 }
                 dr.Close();
             }
-            return bb;
+            return products;
         }
         #endregion
 
