@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
 using System.Windows.Forms;
 using System.IO;
 
@@ -137,7 +138,7 @@ namespace toolGuanJia01
             {
                 // OLE DB binds "?" placeholders by position, not by name, so the one parameter
                 // added below must stay in step with this single placeholder.
-                string sqlC = "insert into product(cname,price,c_id) values(?," + _p.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + _c_id + ")";
+                string sqlC = "insert into product(cname,price,c_id) values(?," + _p.ToString(CultureInfo.InvariantCulture) + "," + _c_id + ")";
                 OleDbCommand command = new OleDbCommand(sqlC, conn);
                 // A null name is stored as an empty string rather than as a database null.
                 command.Parameters.AddWithValue("@cname", _n ?? string.Empty);
@@ -163,7 +164,7 @@ namespace toolGuanJia01
             {
                 // Only the row whose id matches is changed; an unknown id affects no rows and the
                 // method returns false.
-                string sqlC = "UPDATE product SET cname = ?,price =" + _p.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",c_id = " + _c_id + "  WHERE id=" + _id + "";
+                string sqlC = "UPDATE product SET cname = ?,price =" + _p.ToString(CultureInfo.InvariantCulture) + ",c_id = " + _c_id + "  WHERE id=" + _id + "";
                 OleDbCommand command = new OleDbCommand(sqlC, conn);
                 command.Parameters.AddWithValue("@cname", _n ?? string.Empty);
                 conn.Open();
